@@ -27,7 +27,7 @@ namespace NHibernateTemplates
     /// <returns>filename</returns>
     public override string OutputFileName( )
     {
-      // MakeSingle is used here and for the interface name on line 52, so the file name and the
+      // MakeSingle is used here and for the interface name in ProduceCode, so the file name and the
       // declared interface stay in step.
       return string.Format("I{0}Service.cs", Helper.MakeSingle( Entity.Code ) );
     }
